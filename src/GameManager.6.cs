@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
-public partial class GameManager : Dalronor.EventHandler, UnityEngine.Purchasing.IStoreListener
+public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.IStoreListener
 {
     #region [Page 이동 및 제어]
     /// <summary>

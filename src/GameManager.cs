@@ -3,7 +3,7 @@ using Nas;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
-public partial class GameManager : EventHandler, IStoreListener
+public partial class GameManager : Nas.EventHandler, IStoreListener
 {
 	private void ProcessSuccessfulPurchase(PurchaseEventArgs args)
 	{

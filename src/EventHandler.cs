@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Nas
+{
+	/// <summary>
+	/// Base class of GameManager.
+	/// </summary>
+	public class EventHandler : MonoBehaviour
+	{
+	}
+}
