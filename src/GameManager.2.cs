@@ -268,10 +268,8 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             this.Tab4_Button.normalSprite = "Button_JinBlue";
 
             this.ItemTabButtonList.SetActive (false);
-            // The fade runs on HouseList_BG, while the panel background turned on just above is
-            // CompanyList_BG.
-            this.HouseList_BG.GetComponent<TweenAlpha> ().ResetToBeginning ();
-            this.HouseList_BG.GetComponent<TweenAlpha> ().Play (true);
+            this.CompanyList_BG.GetComponent<TweenAlpha> ().ResetToBeginning ();
+            this.CompanyList_BG.GetComponent<TweenAlpha> ().Play (true);
 
             // Companies 2 and 15 have separate logo labels for the Japanese locale. Exactly one of
             // each pair is left active.

@@ -175,7 +175,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
                     if (gamedata.Age == 10)//4
                     {
                         decimal temp = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             temp += house[i].Num * house[i].Price;
                         }
@@ -185,7 +185,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
                     if (gamedata.Age == 30)//6
                     {
                         decimal temp = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             temp += house[i].Num * house[i].Price;
                         }
@@ -195,7 +195,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
                     if (gamedata.Age == 50)//8
                     {
                         decimal temp = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             temp += house[i].Num * house[i].Price;
                         }
@@ -205,7 +205,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
                     if (gamedata.Age == 70)//100
                     {
                         decimal temp = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             temp += house[i].Num * house[i].Price;
                         }

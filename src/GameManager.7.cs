@@ -87,7 +87,6 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 
 	// 부동산
 	public GameObject House_Panel;
-	public GameObject HouseList_BG;
 	public GameObject HouseEvent_Panel;
 	public GameObject Event_Panel;
 
