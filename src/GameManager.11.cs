@@ -73,6 +73,11 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 	/// </summary>
 	public void Dialog_Touch()
 	{
+		// No panel, no tap: a closed chapter leaves DialogIndex on its closing step.
+		if (!Dialog_Panel.activeSelf)
+		{
+			return;
+		}
 		if (DialogCompany == 11)
 		{
 			eventDialogue.Event_Dialog_Company_111_Talk(this);
