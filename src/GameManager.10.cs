@@ -118,6 +118,24 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 		AlbaDay--;
 		gamedata.TotalMoney += gamedata.WorkMonthMoney / 30m;
 	}
+
+	/// <summary>
+	/// A loaded game's running boosts go on as ConfirmBTN3_OkBtn started them.
+	/// </summary>
+	private void BoostLoad()
+	{
+		TimeScaleSpeedUpFactor = SpeedDay >= 1 ? 2 : 1;
+		TimeUp.SetActive(SpeedDay >= 1);
+		SpeedUpBtn.SetActive(SpeedDay < 1);
+		AdListBox_3.transform.FindChild("Add_Cool").gameObject.SetActive(SpeedDay >= 1);
+		Alba_Icon.SetActive(AlbaDay >= 1);
+		AlbaBtn.SetActive(AlbaDay < 1);
+		AdListBox_1.transform.FindChild("Add_Cool").gameObject.SetActive(AlbaDay >= 1);
+		// dayUpdate ends the advert when 1 day is left.
+		AdvertiseIcon.SetActive(AdvertiseHouseTime > 1);
+		AdvertiseBtn.SetActive(AdvertiseHouseTime <= 1);
+		AdListBox_2.transform.FindChild("Add_Cool").gameObject.SetActive(AdvertiseHouseTime > 1);
+	}
 	#endregion
 
 	#region 결제

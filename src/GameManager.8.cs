@@ -137,6 +137,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 		{
 			GetType().GetField(counter.Key).SetValue(this, counter.Value);
 		}
+		BoostLoad();
 	}
 
 	/// <summary>
