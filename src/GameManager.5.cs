@@ -700,6 +700,8 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
             money *= -1;
             negative = true;
         }
+        // Rounded to the two decimals shown, so a fraction such as .999 carries into the units.
+        money = System.Math.Round(money, 2, MidpointRounding.AwayFromZero);
 
         decimal res_1 = money % 1e24m;
         decimal res_2 = money % 1e20m;
