@@ -95,6 +95,11 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 		}
 	}
 
+	private NpcData Npc(string name)
+	{
+		return (NpcData)GetType().GetField(name).GetValue(this);
+	}
+
 	private static IEnumerable<MemberInfo> GameDataMembers
 	{
 		get { return typeof(GameData).GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Where(m => m is FieldInfo || m is PropertyInfo); }
@@ -117,7 +122,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 		PlayerPrefs.SetString("CityData", JsonConvert.SerializeObject(city));
 		PlayerPrefs.SetString("IllumiData", JsonConvert.SerializeObject(Illuminati));
 		PlayerPrefs.SetString("ItemData", JsonConvert.SerializeObject(item));
-		PlayerPrefs.SetString("NpcData", JsonConvert.SerializeObject(NpcNames.ToDictionary(n => n, n => GetType().GetField(n).GetValue(this))));
+		PlayerPrefs.SetString("NpcData", JsonConvert.SerializeObject(NpcNames.ToDictionary(n => n, Npc)));
 		PlayerPrefs.SetString("Counters", JsonConvert.SerializeObject(SaveCounters.ToDictionary(n => n, n => GetType().GetField(n).GetValue(this))));
 		PlayerPrefs.Save();
 	}

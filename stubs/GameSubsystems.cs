@@ -1,6 +1,7 @@
 // Plain stand-ins for the game's subsystems (house market, companies, land and countries, auctions,
 // secretaries, manager) whose real code is not part of this project; each does only the plain thing.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.IStoreListener
@@ -289,34 +290,18 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 	#endregion
 
 	#region 비서
-	private static readonly string[] SecretaryNpcNames = { "npc_1", "npc_3", "npc_4", "npc_9", "npc_12", "npc_13", "npc_5", "npc_11", "npc_96", "npc_8", "npc_23", "npc_25", "npc_27", "npc_28", "npc_29" };
-
-	// Built on each call: the npc fields are replaced when the tables load.
-	private NpcData[] SecretaryNpcs()
-	{
-		return new NpcData[] { npc_1, npc_3, npc_4, npc_9, npc_12, npc_13, npc_5, npc_11, npc_96, npc_8, npc_23, npc_25, npc_27, npc_28, npc_29 };
-	}
-
 	private void SecretaryIconInit()
 	{
-		NpcData[] npcs = SecretaryNpcs();
 		Transform group = MainPanelObj.transform.FindChild("SecretaryIcon_Group");
-		for (int i = 0; i < npcs.Length; i++)
+		foreach (string name in NpcNames)
 		{
-			group.FindChild(SecretaryNpcNames[i]).gameObject.SetActive(npcs[i].secretary == 1);
+			group.FindChild(name).gameObject.SetActive(Npc(name).secretary == 1);
 		}
 	}
 
 	private void SecretarySystem_Work_Select()
 	{
-		List<NpcData> hired = new List<NpcData>();
-		foreach (NpcData npc in SecretaryNpcs())
-		{
-			if (npc.secretary == 1)
-			{
-				hired.Add(npc);
-			}
-		}
+		List<NpcData> hired = NpcNames.Select(Npc).Where(npc => npc.secretary == 1).ToList();
 		if (hired.Count == 0 || Random.Range(0, 10) != 0)
 		{
 			return;
