@@ -945,6 +945,8 @@ public partial class EventDialogue
 					// is set so the list shows the change.
 					gameManager.Illuminati[1].Open=1;
 					gameManager.IllumiList_Info();
+					// The map shows its marker, as IllumiList_OpenBtn does.
+					gameManager.IllumiWorldmap();
 					gameManager.Illumi_AttackResult(1,0);
 					
 					// Game data is saved, then PlayerPrefs.Save writes Unity's preference store to

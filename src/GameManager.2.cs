@@ -514,7 +514,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     /// A society that is open but not fully leveraged shows only its symbol. Open equal to 0 hides
     /// the marker. Any other Open value leaves the marker as it was.
     /// </summary>
-    private void IllumiWorldmap ()
+    public void IllumiWorldmap ()
     {
         for (int i = 1; i <= this.IllumiMax; i++) {
             this.Global_World.transform.FindChild ("GlobalMini").FindChild ("GlobalMini_Illumi_" + i).FindChild ("GlobalMini_Image").FindChild ("GlobalMini_Agency").GetComponent<UISprite> ().spriteName = "illuminati_" + i;

@@ -60,8 +60,8 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Makes the GameManager as the scene would, with the main panel and world map showing, and
-	/// runs its Start.
+	/// Makes the GameManager as the scene would, with the main panel, world map and the secret
+	/// societies' locks showing, and runs its Start.
 	/// </summary>
 	public static GameManager StartGame()
 	{
@@ -73,6 +73,9 @@ public static class Host
 			widget.gameObject.SetActive(true);
 			widget.transform.parent = gameManager.MainPanelObj.transform;
 		}
+		// The game only hides a society's lock (IllumiList_Info, once it is open).
+		for (int i = 1; i <= gameManager.IllumiMax; i++)
+			gameManager.IllumiListTab_Panel.transform.FindChild("IllumiListBox_" + i).FindChild("IllumiLock").gameObject.SetActive(true);
 		gameManager.gameObject.SendMessage("Start");
 		return gameManager;
 	}
