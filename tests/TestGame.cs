@@ -15,6 +15,8 @@ public static class TestGame
 	public static GameManager NewGame()
 	{
 		PlayerPrefs.DeleteAll();
+		// The same random draws on every run.
+		UnityEngine.Random.InitState(1);
 		Application.isQuitting = false;
 		Advertisement.SetReadyForTest(false);
 		UnityPurchasing.AnswerPaidForTest(false);
