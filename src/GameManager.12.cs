@@ -9,10 +9,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 	/// </summary>
 	public void SeverSave(string kind)
 	{
-		SaveData();
-		string[] keys = { "GameData", "HouseData", "CompanyData", "CountryData", "CityData", "IllumiData", "ItemData", "NpcData", "Counters" };
-		string data = JsonConvert.SerializeObject(System.Array.ConvertAll(keys, k => PlayerPrefs.GetString(k)));
-		Singleton<WebDataManager>.Instance.SaveGame(authkey, kind, data, OnSavePaymentDateComplete);
+		Singleton<WebDataManager>.Instance.SaveGame(authkey, kind, JsonConvert.SerializeObject(SaveData()), OnSavePaymentDateComplete);
 	}
 
 	/// <summary>

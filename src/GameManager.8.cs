@@ -106,25 +106,34 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 	}
 
 	/// <summary>
-	/// Writes gamedata, the tables and the counters to PlayerPrefs, each as JSON under its own key.
+	/// Writes gamedata, the tables and the counters to PlayerPrefs, each as JSON under its own key,
+	/// and returns what it wrote.
 	/// </summary>
-	public void SaveData()
+	public Dictionary<string, string> SaveData()
 	{
 		JObject data = new JObject();
 		foreach (MemberInfo member in GameDataMembers)
 		{
 			data[member.Name] = JToken.FromObject(member is FieldInfo ? ((FieldInfo)member).GetValue(gamedata) : ((PropertyInfo)member).GetValue(gamedata));
 		}
-		PlayerPrefs.SetString("GameData", data.ToString(Formatting.None));
-		PlayerPrefs.SetString("HouseData", JsonConvert.SerializeObject(house));
-		PlayerPrefs.SetString("CompanyData", JsonConvert.SerializeObject(company));
-		PlayerPrefs.SetString("CountryData", JsonConvert.SerializeObject(country));
-		PlayerPrefs.SetString("CityData", JsonConvert.SerializeObject(city));
-		PlayerPrefs.SetString("IllumiData", JsonConvert.SerializeObject(Illuminati));
-		PlayerPrefs.SetString("ItemData", JsonConvert.SerializeObject(item));
-		PlayerPrefs.SetString("NpcData", JsonConvert.SerializeObject(NpcNames.ToDictionary(n => n, Npc)));
-		PlayerPrefs.SetString("Counters", JsonConvert.SerializeObject(SaveCounters.ToDictionary(n => n, n => GetType().GetField(n).GetValue(this))));
+		Dictionary<string, string> save = new Dictionary<string, string>
+		{
+			{ "GameData", data.ToString(Formatting.None) },
+			{ "HouseData", JsonConvert.SerializeObject(house) },
+			{ "CompanyData", JsonConvert.SerializeObject(company) },
+			{ "CountryData", JsonConvert.SerializeObject(country) },
+			{ "CityData", JsonConvert.SerializeObject(city) },
+			{ "IllumiData", JsonConvert.SerializeObject(Illuminati) },
+			{ "ItemData", JsonConvert.SerializeObject(item) },
+			{ "NpcData", JsonConvert.SerializeObject(NpcNames.ToDictionary(n => n, Npc)) },
+			{ "Counters", JsonConvert.SerializeObject(SaveCounters.ToDictionary(n => n, n => GetType().GetField(n).GetValue(this))) },
+		};
+		foreach (KeyValuePair<string, string> entry in save)
+		{
+			PlayerPrefs.SetString(entry.Key, entry.Value);
+		}
 		PlayerPrefs.Save();
+		return save;
 	}
 
 	public void LoadData()
