@@ -106,8 +106,8 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 	}
 
 	/// <summary>
-	/// Writes gamedata, the tables and the counters to PlayerPrefs, each as JSON under its own key,
-	/// and returns what it wrote.
+	/// Sets gamedata, the tables and the counters in PlayerPrefs, each as JSON under its own key,
+	/// and returns what it set.
 	/// </summary>
 	public Dictionary<string, string> SaveData()
 	{
@@ -132,7 +132,6 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 		{
 			PlayerPrefs.SetString(entry.Key, entry.Value);
 		}
-		PlayerPrefs.Save();
 		return save;
 	}
 
