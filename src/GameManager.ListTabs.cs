@@ -19,18 +19,18 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     {
         // Count of countries whose land is fully owned. It is shown with TextData[20] on
         // TotalCountry_Label.
-        int num = 0;
+        int heldCountries = 0;
         for (int i = 1; i <= CountryMax; i++)
         {
             // Cities are stored six to a country from index 1: country i uses indices 6i-5 through
             // 6i, so country 1 uses 1 to 6 and country 2 uses 7 to 12. The city array must hold at
             // least 6 * CountryMax + 1 entries, because index 0 is never read.
-            int num2 = (city [6 * i - 5].CityLand + city [6 * i - 4].CityLand + city [6 * i - 3].CityLand + city [6 * i - 2].CityLand + city [6 * i - 1].CityLand + city [6 * i].CityLand);
+            int countryLand = (city [6 * i - 5].CityLand + city [6 * i - 4].CityLand + city [6 * i - 3].CityLand + city [6 * i - 2].CityLand + city [6 * i - 1].CityLand + city [6 * i].CityLand);
             // Land value owned in this country: each city's land counts in proportion to its
             // CityLandBuy percentage, so CityLandBuy is read as 0 to 100. With land 50 and
             // CityLandBuy 40, that city adds 20. The double sum is truncated toward zero only
             // once, after all six cities are added.
-            int num3 = (int)(city [6 * i - 5].CityLand * city [6 * i - 5].CityLandBuy * 0.01
+            int ownedLand = (int)(city [6 * i - 5].CityLand * city [6 * i - 5].CityLandBuy * 0.01
                 + city [6 * i - 4].CityLand * city [6 * i - 4].CityLandBuy * 0.01
                 + city [6 * i - 3].CityLand * city [6 * i - 3].CityLandBuy * 0.01
                 + city [6 * i - 2].CityLand * city [6 * i - 2].CityLandBuy * 0.01
@@ -41,11 +41,11 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             // are 0, the division gives NaN, and casting it to int does not produce a value of 100
             // or more on Mono, so that country is never counted. Land 300 with 300 owned gives
             // 100, and the country counts as held.
-            int num4 = (int)(((double)num3 / (double)num2) * 100);
+            int ownedPercent = (int)(((double)ownedLand / countryLand) * 100);
             
-            if (num4 >= 100)
+            if (ownedPercent >= 100)
             {
-                num ++;
+                heldCountries ++;
             }
             
         }
@@ -83,131 +83,131 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             bonus = 0;
         }
         
-        decimal num10 = 0;
+        decimal itemValue = 0;
         // The item table is read at fixed indices 1 to 68, so the item array needs at least 69
-        // entries. The cast to decimal keeps the product exact for large counts and prices.
+        // entries.
         for (int m = 1; m <= 68; m++)
         {
-            num10 += (decimal)item [m].itemNum * item [m].itemPrice;
+            itemValue += item [m].itemNum * item [m].itemPrice;
         }
         
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("TotalCountry_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)num, (object)this.TextData [20]);
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("TotalAsset_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)this.TextData [4], (object)this.moneyPrintString (estate));
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("TotalMoney_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)this.TextData [4], (object)this.moneyPrintString (gamedata.TotalMoney));
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("LoanMoney_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)this.TextData [4], (object)this.moneyPrintString (gamedata.Loan));
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("TotalCountry_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", heldCountries, this.TextData [20]);
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("TotalAsset_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", this.TextData [4], this.moneyPrintString (estate));
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("TotalMoney_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", this.TextData [4], this.moneyPrintString (gamedata.TotalMoney));
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("LoanMoney_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", this.TextData [4], this.moneyPrintString (gamedata.Loan));
         // The middle part is wrapped in an NGUI colour tag, [FF0000], so it renders red. Its
         // closing ")" is in the same string, so the colour tag is left open to the end of the
         // label.
         Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("MonthMoneyText_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}{2} {3}{4}{5}",
                                                                                                                                                             new object[] {
-                                                                                                                                                                (object)this.TextData [826],
+                                                                                                                                                                this.TextData [826],
                                                                                                                                                                 "[FF0000](",
-                                                                                                                                                                (object)this.TextData [15],
+                                                                                                                                                                this.TextData [15],
                                                                                                                                                                 bonus,
-                                                                                                                                                                (object)this.TextData [11],
+                                                                                                                                                                this.TextData [11],
                                                                                                                                                                 ")"
                                                                                                                                                             });
         // Monthly income is shown net of the loan repayment, so it can be negative.
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("MonthMoney_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)this.TextData [4], (object)this.moneyPrintString (gamedata.MonthMoney - gamedata.LoanMonthPay));
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("Item_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)this.TextData [4], (object)this.moneyPrintString (num10));
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("Donation_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)this.TextData [4], (object)this.moneyPrintString (gamedata.Donation));
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("BonusEstate_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", (object)gamedata.ResetHouseBonus, (object)this.TextData [11]);
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("MonthMoney_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", this.TextData [4], this.moneyPrintString (gamedata.MonthMoney - gamedata.LoanMonthPay));
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("Item_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", this.TextData [4], this.moneyPrintString (itemValue));
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("Donation_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", this.TextData [4], this.moneyPrintString (gamedata.Donation));
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("BonusEstate_Label").GetComponent<UILabel> ().text = string.Format ("{0} {1}", gamedata.ResetHouseBonus, this.TextData [11]);
         // The literal "t" is appended directly after the formatted gold amount with no space
         // between them.
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("Gold_Label").GetComponent<UILabel> ().text = string.Format ("{0}{1}", (object)this.goldPrintString (gamedata.gold), (object)"t");
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("GoldMonthText_Label").GetComponent<UILabel> ().text = string.Format ("{0}", (object)this.TextData [4946]);
-        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("GoldMonth_Label").GetComponent<UILabel> ().text = string.Format ("{0}", (object)this.MonthGold ());
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("Gold_Label").GetComponent<UILabel> ().text = string.Format ("{0}{1}", this.goldPrintString (gamedata.gold), "t");
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("GoldMonthText_Label").GetComponent<UILabel> ().text = string.Format ("{0}", this.TextData [4946]);
+        Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("GoldMonth_Label").GetComponent<UILabel> ().text = string.Format ("{0}", this.MonthGold ());
         // Total monthly pay of every hired secretary. Each npc whose secretary flag equals 1 adds
         // its monthPay and turns on one icon slot. The npc to slot mapping is fixed: npc_1 goes to
         // Secretary_1, npc_3 to Secretary_2, and so on up to npc_29 at Secretary_15. Both branches
         // set the icon's state, so an icon left over from an earlier call never stays visible.
-        decimal num11 = new decimal (0);
+        decimal secretaryPay = 0;
         if (this.npc_1.secretary == 1) {
-            num11 += this.npc_1.monthPay;
+            secretaryPay += this.npc_1.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_1").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_1").gameObject.SetActive (false);
         }
         if (this.npc_3.secretary == 1) {
-            num11 += this.npc_3.monthPay;
+            secretaryPay += this.npc_3.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_2").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_2").gameObject.SetActive (false);
         }
         if (this.npc_4.secretary == 1) {
-            num11 += this.npc_4.monthPay;
+            secretaryPay += this.npc_4.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_3").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_3").gameObject.SetActive (false);
         }
         if (this.npc_9.secretary == 1) {
-            num11 += this.npc_9.monthPay;
+            secretaryPay += this.npc_9.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_4").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_4").gameObject.SetActive (false);
         }
         if (this.npc_12.secretary == 1) {
-            num11 += this.npc_12.monthPay;
+            secretaryPay += this.npc_12.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_5").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_5").gameObject.SetActive (false);
         }
         if (this.npc_13.secretary == 1) {
-            num11 += this.npc_13.monthPay;
+            secretaryPay += this.npc_13.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_6").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_6").gameObject.SetActive (false);
         }
         if (this.npc_5.secretary == 1) {
-            num11 += this.npc_5.monthPay;
+            secretaryPay += this.npc_5.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_7").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_7").gameObject.SetActive (false);
         }
         if (this.npc_11.secretary == 1) {
-            num11 += this.npc_11.monthPay;
+            secretaryPay += this.npc_11.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_8").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_8").gameObject.SetActive (false);
         }
         if (this.npc_96.secretary == 1) {
-            num11 += this.npc_96.monthPay;
+            secretaryPay += this.npc_96.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_9").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_9").gameObject.SetActive (false);
         }
         if (this.npc_8.secretary == 1) {
-            num11 += this.npc_8.monthPay;
+            secretaryPay += this.npc_8.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_10").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_10").gameObject.SetActive (false);
         }
         if (this.npc_23.secretary == 1) {
-            num11 += this.npc_23.monthPay;
+            secretaryPay += this.npc_23.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_11").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_11").gameObject.SetActive (false);
         }
         if (this.npc_25.secretary == 1) {
-            num11 += this.npc_25.monthPay;
+            secretaryPay += this.npc_25.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_12").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_12").gameObject.SetActive (false);
         }
         if (this.npc_27.secretary == 1) {
-            num11 += this.npc_27.monthPay;
+            secretaryPay += this.npc_27.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_13").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_13").gameObject.SetActive (false);
         }
         if (this.npc_28.secretary == 1) {
-            num11 += this.npc_28.monthPay;
+            secretaryPay += this.npc_28.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_14").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_14").gameObject.SetActive (false);
         }
         if (this.npc_29.secretary == 1) {
-            num11 += this.npc_29.monthPay;
+            secretaryPay += this.npc_29.monthPay;
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_15").gameObject.SetActive (true);
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").FindChild ("Secretary_15").gameObject.SetActive (false);
@@ -217,14 +217,14 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryIcon_Group").GetComponent<UIGrid> ().Reposition ();
         // The pay line is hidden when the total is below 1. This includes the case where no
         // secretary is hired.
-        if (num11 >= new decimal (1)) {
+        if (secretaryPay >= 1) {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryPay_Label").gameObject.SetActive (true);
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryPay_Label").GetComponent<UILabel> ().text = string.Format ("{0}{1} {2} {3}{4}",
-                                                                                                                                      (object)"(",
-                                                                                                                                      (object)this.TextData [827],
-                                                                                                                                      (object)this.TextData [4],
-                                                                                                                                      (object)this.moneyPrintString (num11),
-                                                                                                                                      (object)")");
+                                                                                                                                      "(",
+                                                                                                                                      this.TextData [827],
+                                                                                                                                      this.TextData [4],
+                                                                                                                                      this.moneyPrintString (secretaryPay),
+                                                                                                                                      ")");
         } else {
             Tab5_Panel.transform.FindChild ("InfoGrid").FindChild ("InfoBox").FindChild ("SecretaryPay_Label").gameObject.SetActive (false);
         }
@@ -542,19 +542,17 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         for (int i = 1; i <= this.IllumiMax; i++) {
             if (this.Illuminati [i].InvestNum > 0) {
                 if (!this.Global_World.transform.FindChild ("GlobalMini").FindChild ("GlobalMini_Illumi_" + i).FindChild ("GlobalMini_Image").FindChild ("GlobalMini_Gold").gameObject.activeSelf) {
-                    int num2 = UnityEngine.Random.Range (0, 2);
-                    if (num2 == 1) {
+                    if (UnityEngine.Random.Range (0, 2) == 1) {
                         this.Global_World.transform.FindChild ("GlobalMini").FindChild ("GlobalMini_Illumi_" + i).FindChild ("GlobalMini_Image").FindChild ("GlobalMini_Gold").gameObject.SetActive (true);
                         // The shown amount is GetGold multiplied by InvestNum. With GetGold 5 and
                         // InvestNum 3 it reads 15. The text is written only when the bubble
                         // appears, so it holds the value from that moment.
-                        this.Global_World.transform.FindChild ("GlobalMini").FindChild ("GlobalMini_Illumi_" + i).FindChild ("GlobalMini_Image").FindChild ("GlobalMini_Gold").FindChild ("GlobalMini_Gold_Label").GetComponent<UILabel> ().text = (this.Illuminati [i].GetGold * (decimal)this.Illuminati [i].InvestNum).ToString ();
+                        this.Global_World.transform.FindChild ("GlobalMini").FindChild ("GlobalMini_Illumi_" + i).FindChild ("GlobalMini_Image").FindChild ("GlobalMini_Gold").FindChild ("GlobalMini_Gold_Label").GetComponent<UILabel> ().text = (this.Illuminati [i].GetGold * this.Illuminati [i].InvestNum).ToString ();
                     }
                 } else {
-                    // num3 is never read. Its Random.Range call still advances Unity's shared
-                    // random state, so removing it changes any later random sequence that relies
-                    // on a fixed seed.
-                    int num3 = UnityEngine.Random.Range (1, 6);
+                    // This draw is never read. It still advances Unity's shared random state, so
+                    // removing it changes any later random sequence that relies on a fixed seed.
+                    UnityEngine.Random.Range (1, 6);
                     this.Global_World.transform.FindChild ("GlobalMini").FindChild ("GlobalMini_Illumi_" + i).FindChild ("GlobalMini_Image").FindChild ("GlobalMini_Gold").gameObject.SetActive (false);
                 }
             }
