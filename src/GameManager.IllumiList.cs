@@ -2,7 +2,7 @@ using UnityEngine;
 
 public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.IStoreListener
 {
-    private void IllumiWorldmap_GoldTouch(UnityEngine.GameObject IlluminatiObj)
+    private void IllumiWorldmap_GoldTouch(GameObject IlluminatiObj)
     {
         // The amount credited is parsed from the label's displayed text, so that label must hold a
         // plain decimal number. Any formatted text there makes Convert.ToDecimal throw before the
@@ -15,18 +15,18 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
         // itself is credited either way.
         if (Global_World.activeSelf == true)
         {
-            var Obj = UnityEngine.Object.Instantiate(GoldUpObj, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
+            var Obj = Instantiate(GoldUpObj, this.transform.position, Quaternion.identity) as GameObject;
 
 
             Obj.SetActive(true);
             Obj.transform.parent = IlluminatiObj.transform;
-            Obj.transform.localScale = new UnityEngine.Vector3(1, 1, 1);
+            Obj.transform.localScale = new Vector3(1, 1, 1);
             // The label starts at local y 100 and the tween carries it up to y 150 above the
             // society's map icon.
-            Obj.transform.localPosition = new UnityEngine.Vector3(-20, 100, 0);
+            Obj.transform.localPosition = new Vector3(-20, 100, 0);
 
-            Obj.transform.GetComponent<TweenPosition>().from = new UnityEngine.Vector3(-20, 100, 0);
-            Obj.transform.GetComponent<TweenPosition>().to = new UnityEngine.Vector3(-20, 150, 0);
+            Obj.transform.GetComponent<TweenPosition>().from = new Vector3(-20, 100, 0);
+            Obj.transform.GetComponent<TweenPosition>().to = new Vector3(-20, 150, 0);
 
             Obj.GetComponent<UILabel>().text = string.Format("{0} {1}", IlluminatiObj.transform.FindChild("GlobalMini_Image").FindChild("GlobalMini_Gold").FindChild("GlobalMini_Gold_Label").GetComponent<UILabel>().text, "t");
             SoundEffect_Select(1);
@@ -34,7 +34,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
         }
     }
 
-    private System.Int32 IllumiCountryTotalLand(int index)
+    private int IllumiCountryTotalLand(int index)
     {
         // Sums CityLandBuy over the six consecutive cities of a country, so country n owns cities
         // 6n-5 through 6n. For example, index 2 reads city[7] to city[12]. Index 0 or less reaches
@@ -42,7 +42,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
         return this.city[6 * index - 5].CityLandBuy + this.city[6 * index - 4].CityLandBuy + this.city[6 * index - 3].CityLandBuy + this.city[6 * index - 2].CityLandBuy + this.city[6 * index - 1].CityLandBuy + this.city[6 * index].CityLandBuy;
     }
 
-    public void IllumiList_OpenBtn(UnityEngine.GameObject IllumiListBox)
+    public void IllumiList_OpenBtn(GameObject IllumiListBox)
     {
         var Index = System.Convert.ToInt32(IllumiListBox.transform.FindChild("IllumiID_Label").GetComponent<UILabel>().text);
         // Unlocking costs 11 times the base attack price. For example, LeveragePercentGold 50
@@ -319,7 +319,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
         this.IllumiList_Info();
     }
 
-    public void Illumi_Attack(UnityEngine.GameObject IllumiBox)
+    public void Illumi_Attack(GameObject IllumiBox)
     {
         var Index = System.Convert.ToInt32(IllumiBox.transform.FindChild("IllumiID_Label").GetComponent<UILabel>().text);
         // The three branches must stay in step with the prices IllumiList_Info shows. State 0
@@ -486,7 +486,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
 
         // The effect's scale is reset before its tweens restart, so a repeated attack replays the
         // animation from full size.
-        this.Illumi_AttackResult_Paenl.transform.FindChild("Content").FindChild("Effect").localScale = new UnityEngine.Vector3(1, 1, 1);
+        this.Illumi_AttackResult_Paenl.transform.FindChild("Content").FindChild("Effect").localScale = new Vector3(1, 1, 1);
         this.Illumi_AttackResult_Paenl.transform.FindChild("Content").FindChild("Effect").GetComponent<TweenScale>().ResetToBeginning();
         this.Illumi_AttackResult_Paenl.transform.FindChild("Content").FindChild("Effect").GetComponent<TweenScale>().Play(true);
         this.Illumi_AttackResult_Paenl.transform.FindChild("Content").FindChild("Effect").GetComponent<TweenAlpha>().ResetToBeginning();
