@@ -20,50 +20,50 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 			Illumi_Invest_Result_Panel.SetActive(false);
 
 			// IllumiListBox 라벨에 있는 텍스트값을 가져옮.
-			int name = Convert.ToInt32(IllumiListBox.transform.FindChild("IllumiID_Label").GetComponent<UILabel>().text);
+			int index = Convert.ToInt32(IllumiListBox.transform.FindChild("IllumiID_Label").GetComponent<UILabel>().text);
 
 			IllumiInfo_Panel.transform.FindChild("IllumiID_Label").GetComponent<UILabel>().text =
-				string.Format("{0}", name);
+				string.Format("{0}", index);
 
 			IllumiInfo_Panel.gameObject.SetActive(true);
 
 
 			// IllumiInfo_Panel 텍스트 라벨 갱신
 			IllumiInfo_Panel.transform.FindChild("IllumiName_Label").GetComponent<UILabel>().text = 
-				string.Format("{0}", Illuminati[name].Name);
+				string.Format("{0}", Illuminati[index].Name);
 
 			IllumiInfo_Panel.transform.FindChild("Info").FindChild("Desc_Label").GetComponent<UILabel>().text =
-				string.Format("{0}", Illuminati[name].Desc);
+				string.Format("{0}", Illuminati[index].Desc);
 
 			// The two sliders split one bar. With LeveragePercent 30, this slider is at 0.7 and
 			// the agency slider below it is at 0.3.
 			IllumiInfo_Panel.transform.FindChild("Info").FindChild("Illumi_Progress").GetComponent<UISlider>().value =
-				(100-Illuminati[name].LeveragePercent) * 0.01f;
+				(100-Illuminati[index].LeveragePercent) * 0.01f;
 
 			IllumiInfo_Panel.transform.FindChild("Info").FindChild("Agency_Image_Progress").FindChild("Foreground").GetComponent<UISprite>().
-				spriteName = "illuminati_" + name;
+				spriteName = "illuminati_" + index;
 
-			IllumiInfo_Panel.transform.FindChild("Info").FindChild("Agency_Image_Progress").GetComponent<UISlider>().value = Illuminati[name].LeveragePercent * 0.01f;
+			IllumiInfo_Panel.transform.FindChild("Info").FindChild("Agency_Image_Progress").GetComponent<UISlider>().value = Illuminati[index].LeveragePercent * 0.01f;
 
 			// Below 100 percent the "Before" stake-buying view is shown; at 100 the "After"
 			// investment view replaces it.
-			if(Illuminati[name].LeveragePercent < 100)
+			if(Illuminati[index].LeveragePercent < 100)
 			{
 				IllumiInfo_Panel.transform.FindChild("Before").gameObject.SetActive(true);
 				IllumiInfo_Panel.transform.FindChild("After").gameObject.SetActive(false);
 
 				IllumiInfo_Panel.transform.FindChild("Before").
 					FindChild("PercentMy_Label").GetComponent<UILabel>().text = string.Format("{0} {1} {2}",
-					TextData[4909], Illuminati[name].LeveragePercent, "%");
+					TextData[4909], Illuminati[index].LeveragePercent, "%");
 
 				IllumiInfo_Panel.transform.FindChild("Before").
 				FindChild("PercentIllumi_Label").GetComponent<UILabel>().text = string.Format("{0} {1} {2}",
-				TextData[4922], 100 - Illuminati[name].LeveragePercent, "%");
+				TextData[4922], 100 - Illuminati[index].LeveragePercent, "%");
 
 				// DefenceState sets both the shown price and the shown gain. State 0 shows 1x
 				// LeveragePercentGold for 2%, state 1 shows 0.4x for 1%, and state 2 shows 2x for
 				// 3%. Only the text changes here.
-				if(Illuminati[name].DefenceState == 0 )
+				if(Illuminati[index].DefenceState == 0 )
 				{						
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("State_Label").GetComponent<UILabel>().text = string.Format("{0}", 
@@ -85,7 +85,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Desc_Label_2").GetComponent<UILabel>().text = string.Format("{0} {1}{2} {3}",
-						TextData[4927], goldPrintString(Illuminati[name].LeveragePercentGold),"t" , TextData[4928]);
+						TextData[4927], goldPrintString(Illuminati[index].LeveragePercentGold),"t" , TextData[4928]);
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Attack_Btn").FindChild("Percent_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2}",
@@ -93,9 +93,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Attack_Btn").FindChild("PriceLabel").GetComponent<UILabel>().text = string.Format("{0} {1}",
-					    goldPrintString(Illuminati[name].LeveragePercentGold), "t");
+					    goldPrintString(Illuminati[index].LeveragePercentGold), "t");
 				}
-				else if(Illuminati[name].DefenceState == 1 )
+				else if(Illuminati[index].DefenceState == 1 )
 				{
 					
 					IllumiInfo_Panel.transform.FindChild("Before").
@@ -118,7 +118,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Desc_Label_2").GetComponent<UILabel>().text = string.Format("{0} {1}{2} {3}",
-						TextData[4927], goldPrintString(Illuminati[name].LeveragePercentGold * 0.4m), "t", TextData[4930]);
+						TextData[4927], goldPrintString(Illuminati[index].LeveragePercentGold * 0.4m), "t", TextData[4930]);
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Attack_Btn").FindChild("Percent_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2}",
@@ -126,9 +126,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Attack_Btn").FindChild("PriceLabel").GetComponent<UILabel>().text = string.Format("{0} {1}",
-					    goldPrintString(Illuminati[name].LeveragePercentGold * 0.4m), "t");
+					    goldPrintString(Illuminati[index].LeveragePercentGold * 0.4m), "t");
 				}
-				else if(Illuminati[name].DefenceState == 2 )
+				else if(Illuminati[index].DefenceState == 2 )
 				{
 
 					IllumiInfo_Panel.transform.FindChild("Before").
@@ -151,7 +151,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Desc_Label_2").GetComponent<UILabel>().text = string.Format("{0} {1}{2} {3}",
-						TextData[4927], goldPrintString(Illuminati[name].LeveragePercentGold*2), "t", TextData[4931]);
+						TextData[4927], goldPrintString(Illuminati[index].LeveragePercentGold*2), "t", TextData[4931]);
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Attack_Btn").FindChild("Percent_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2}",
@@ -159,7 +159,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 					IllumiInfo_Panel.transform.FindChild("Before").
 						FindChild("Attack_Btn").FindChild("PriceLabel").GetComponent<UILabel>().text = string.Format("{0} {1}",
-					    goldPrintString(Illuminati[name].LeveragePercentGold * 2), "t");
+					    goldPrintString(Illuminati[index].LeveragePercentGold * 2), "t");
 				}
 
 			}
@@ -179,33 +179,33 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 				IllumiInfo_Panel.transform.FindChild("After").
 					FindChild("Desc_Label_3").GetComponent<UILabel>().text = string.Format("{0} {1}{2} {3}{4}",
-					TextData[4936],moneyPrintString(Illuminati[name].InvestMoney),TextData[4937] ,goldPrintString(Illuminati[name].GetGold),TextData[4938]);
+					TextData[4936],moneyPrintString(Illuminati[index].InvestMoney),TextData[4937] ,goldPrintString(Illuminati[index].GetGold),TextData[4938]);
 
 				IllumiInfo_Panel.transform.FindChild("After").
 					FindChild("State_Label").GetComponent<UILabel>().text = string.Format("{0} {1}{2}{3}{4}{5}",
-					TextData[4914],"(", Illuminati[name].InvestNum,"/", gamedata.HouseMaxNum ,")");
+					TextData[4914],"(", Illuminati[index].InvestNum,"/", gamedata.HouseMaxNum ,")");
 
 				// Recurring gold is GetGold multiplied by InvestNum; for example, 3 stakes at 50
 				// give 150.
 				IllumiInfo_Panel.transform.FindChild("After").
 					FindChild("Gold_Label").GetComponent<UILabel>().text = string.Format("{0} {1}{2}",
-					TextData[4915],goldPrintString(Illuminati[name].GetGold * Illuminati[name].InvestNum), "t");
+					TextData[4915],goldPrintString(Illuminati[index].GetGold * Illuminati[index].InvestNum), "t");
 
 				IllumiInfo_Panel.transform.FindChild("After").
 					FindChild("Invest_Btn").FindChild("GoldUp_Label").GetComponent<UILabel>().text = string.Format("{0} {1}{2} {3}",
-					TextData[4917], goldPrintString(Illuminati[name].GetGold), "t", TextData[4918]);
+					TextData[4917], goldPrintString(Illuminati[index].GetGold), "t", TextData[4918]);
 
 				IllumiInfo_Panel.transform.FindChild("After").
 					FindChild("Invest_Btn").FindChild("Price_Label").GetComponent<UILabel>().text = string.Format("{0} {1}",
-					TextData[4], moneyPrintString(Illuminati[name].InvestMoney));
+					TextData[4], moneyPrintString(Illuminati[index].InvestMoney));
 			}
 
 			// IllumiInfo_Panel 일루미 쿨타임
-			if (Illuminati[name].CooltimeNow < Illuminati[name].Cooltime)
+			if (Illuminati[index].CooltimeNow < Illuminati[index].Cooltime)
 			{
 				IllumiInfo_Panel.transform.FindChild("Cooltime_Panel").gameObject.SetActive(true);
 				IllumiInfo_Panel.transform.FindChild("Cooltime_Panel").FindChild("Cooltime_Label").GetComponent<UILabel>().text =
-					string.Format("{0} {1}", Illuminati[name].CooltimeNow, TextData[2]);
+					string.Format("{0} {1}", Illuminati[index].CooltimeNow, TextData[2]);
 			}
 			else
 			{
@@ -361,7 +361,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 							string.Format("{0}", Illuminati[i].Name);
 
 						MainPanelObj.transform.FindChild("Auction").FindChild("Illumi_Btn").FindChild("Price_Label").GetComponent<UILabel>().text =
-							string.Format("{0} {1}", goldPrintString(Illuminati[i].LeveragePercentGold * (decimal)2), "t");
+							string.Format("{0} {1}", goldPrintString(Illuminati[i].LeveragePercentGold * 2), "t");
 
 						MainPanelObj.transform.FindChild("Auction").FindChild("Illumi_Btn").FindChild("Index").GetComponent<UILabel>().text =
 							string.Format("{0}", i);
@@ -384,9 +384,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 		if (Illuminati[index].LeveragePercent < 100)
 		{
-			if (gamedata.gold >= Illuminati[index].LeveragePercentGold * (decimal)2)
+			if (gamedata.gold >= Illuminati[index].LeveragePercentGold * 2)
 			{
-				gamedata.gold -= Illuminati[index].LeveragePercentGold * (decimal)2;
+				gamedata.gold -= Illuminati[index].LeveragePercentGold * 2;
 
 				// An auction win adds a flat 4 percent whatever the DefenceState, and the total is
 				// clamped at 100. For example, 98 plus 4 becomes 100, and completion is triggered.
@@ -566,8 +566,8 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 			TimeScaleFactor = 1;
 			// GameObject.Find returns null when no such object exists or it is inactive, so the
 			// next line relies on the mini image being present and active.
-			var deActiveHoueMini = GameObject.Find("HouseMini_Image_" + House_Panel.name);
-			deActiveHoueMini.GetComponent<UISprite>().alpha = 0;
+			var deActiveHouseMini = GameObject.Find("HouseMini_Image_" + House_Panel.name);
+			deActiveHouseMini.GetComponent<UISprite>().alpha = 0;
 
 			House_Panel.SetActive(false);
 			Tab1_Panel.SetActive(true);
