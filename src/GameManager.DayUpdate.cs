@@ -162,10 +162,10 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
                     gamedata.Age++;
                     // The yearly raise is 100,000, applied only while pay is under 4,000,000 and
                     // no company is owned. The message shows pay divided by 10,000, in 만 units.
-                    if (gamedata.WorkMonthMoney < new decimal(4000000) && gamedata.Company == 0)
+                    if (gamedata.WorkMonthMoney < 4000000 && gamedata.Company == 0)
                     {
                         gamedata.WorkMonthMoney += 100000;
-                        SystemMessage(string.Format("{0} {1} {2} {3}", TextData[3764], TextData[4], gamedata.WorkMonthMoney / new decimal(10000), TextData[3765]));                        
+                        SystemMessage(string.Format("{0} {1} {2} {3}", TextData[3764], TextData[4], gamedata.WorkMonthMoney / 10000m, TextData[3765]));                        
                     }
 
                   
@@ -490,9 +490,9 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
             TotalloanMoney += TotalLoanMoney_2;
         }
         gamedata.Loan = TotalloanMoney;
-        // This decimal is 0.03, a 3% yearly rate. Example: a Loan of 1,200,000 adds 3,000 per
+        // A 3% yearly rate. Example: a Loan of 1,200,000 adds 3,000 per
         // month, plus the fixed 1/480 principal for every open house loan.
-        decimal loanrate = new decimal(3, 0, 0, false, 2);
+        decimal loanrate = 0.03m;
         gamedata.LoanMonthPay = ((gamedata.Loan * loanrate) / 12) + HouseLoanMonthPay;
         GameInit();
     }
@@ -592,7 +592,7 @@ public partial class GameManager : Nas.EventHandler, UnityEngine.Purchasing.ISto
         {
             // This scales the value by 0.1 before splitting, so the same unit table is used with a
             // tenth of the amount.
-            money *= new decimal(1, 0, 0, false, 1);
+            money *= 0.1m;
         }
 
 
