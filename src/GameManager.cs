@@ -74,8 +74,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 	private void SystemPanel_Open(string Message)
 	{
 		SystemMessage_Panel.SetActive(true);
-		UILabel component = SystemMessage_Panel.transform.FindChild("Message_Label").GetComponent<UILabel>();
-		component.text = Message;
+		SystemMessage_Panel.transform.FindChild("Message_Label").GetComponent<UILabel>().text = Message;
 	}
 
 	public void SystemPanel_Close()
